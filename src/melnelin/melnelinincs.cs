@@ -10,6 +10,20 @@ namespace melnelin
 
         public partial class PDFLibrary
         {
+            private ShutdownRegistry dll;
+            private int instanceID;
+
+            public PDFLibrary(string DLLFileName)
+            {
+                dll = new ShutdownRegistry(DLLFileName);
+                if (dll.dllHandle == IntPtr.Zero)
+                {
+                    dll = null;
+                    return;
+                }
+                instanceID = dll.DebenuPDFLibraryCreateLibrary();
+                dll.RegisterForShutdown(instanceID);
+            }
 
             public int SetTextHighlightColor(double Red, double Green, double Blue)
             {
