@@ -1,7 +1,4 @@
 using System;
-using System.Security;
-using System.Security.Permissions;
-using Microsoft.VisualBasic;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.InteropServices;
@@ -44,7 +41,7 @@ partial class ShutdownRegistry
     /// <summary>
     /// Records an instance ID so its handle gets closed at shutdown.
     /// </summary>
-    public void RegisterForShutdown(System.Int32 instanceID)
+    public void RegisterForShutdown(int instanceID)
     {
         this.shutDownList.Add(instanceID);
     }
