@@ -4,7 +4,7 @@ using System.Text;
 using melnelin.DebenuPDFLibraryDLL1212;
 
 // Opens the library on the stand-in for the Debenu PDF Library DLL (stubs/) and makes a few calls
-// of each job, printing each answer: 1 for done, 0 for refused.
+// of each kind, printing each answer: 1 for done, 0 for refused.
 class Program
 {
     static void Show(string call, int answer)
